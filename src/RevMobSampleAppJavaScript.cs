@@ -13,7 +13,7 @@ public class RevMobSampleAppJavaScript : MonoBehaviour
 	RevMobBanner banner;
 	public int numberloco=0;
 	public string loadWhat;
-	public LoadSceneJava loadSceneJava;
+	public botonGenerico loadSceneJava;
 	
 	public virtual void Awake() {
 		APP_IDS["Android"] = "YOUR_ANDROID_APP_ID";
@@ -90,7 +90,7 @@ public class RevMobSampleAppJavaScript : MonoBehaviour
 	public void Main () {
 		// Only set when a "ButtonRace" object exists; otherwise the "game" branches above have no
 		// target.
-		if(GameObject.Find("ButtonRace"))loadSceneJava = (LoadSceneJava) GameObject.Find("ButtonRace").GetComponent(typeof(LoadSceneJava));
+		if(GameObject.Find("ButtonRace"))loadSceneJava = (botonGenerico) GameObject.Find("ButtonRace").GetComponent(typeof(botonGenerico));
 
 		}
 }

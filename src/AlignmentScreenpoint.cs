@@ -1,0 +1,4 @@
+public enum AlignmentScreenpoint
+{
+	TopLeft, TopMiddle, TopRight, LeftMiddle, RightMiddle, BottomLeft, BottomMiddle, BottomRight
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AutoRespawn : MonoBehaviour
+{
+	public void Main () {
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CamaraManager : MonoBehaviour
+{
+	public void Main () {
+	}
+}
