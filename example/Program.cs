@@ -13,15 +13,21 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
-		Screen.width = 960;
-		Screen.height = 540;
-		PlayerPrefs.path = Environment.GetEnvironmentVariable("GAME_PREFS") ?? "game.prefs";
-		Application.sceneBuilder = Scenes.Build;
+		Setup(Environment.GetEnvironmentVariable("GAME_PREFS") ?? "game.prefs");
 		Engine.Load("Splash");
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null)
 			Run(line.Trim());
 		if (Application.quit) Console.WriteLine("game quit");
+	}
+
+	/// <summary>The screen, the prefs file and the scene builder, as the game starts with them.</summary>
+	public static void Setup(string prefs)
+	{
+		Screen.width = 960;
+		Screen.height = 540;
+		PlayerPrefs.path = prefs;
+		Application.sceneBuilder = Scenes.Build;
 	}
 
 	static void Run(string line)
