@@ -85,7 +85,7 @@ namespace UnityEngine
 		public static int height = 540;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Stationary }
 
 	public struct Touch
 	{

@@ -14,7 +14,7 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 	}
 
-	public enum LightShadows { None, Hard, Soft }
+	public enum LightShadows { None, Hard }
 
 	public class Light : Behaviour
 	{

@@ -47,11 +47,11 @@ namespace UnityEngine
 	{
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint)
 		{
-			GUI.matrix = new Matrix4x4 { rotation = GUI.matrix.rotation + angle, pivot = pivotPoint };
+			GUI.matrix = new Matrix4x4 { rotation = GUI.matrix.rotation + angle };
 		}
 	}
 
-	public enum EventType { Repaint, Layout }
+	public enum EventType { Repaint }
 
 	public class Event
 	{

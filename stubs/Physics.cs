@@ -7,7 +7,7 @@ namespace UnityEngine
 		/// <summary>The first enabled camera of an active object.</summary>
 		public static Camera main
 		{
-			get { return (Camera)Engine.objects.Find(o => o.activeInHierarchy && o.camera != null && o.camera.enabled)?.camera; }
+			get { GameObject o = Engine.objects.Find(x => x.activeInHierarchy && x.camera != null && x.camera.enabled); return o == null ? null : o.camera; }
 		}
 
 		/// <summary>An orthographic view along +z, one unit a pixel, from the camera's position.</summary>

@@ -77,11 +77,10 @@ namespace UnityEngine
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "(x:{0}, y:{1}, width:{2}, height:{3})", x, y, width, height); }
 	}
 
-	/// <summary>Only a rotation about a pivot is ever put into GUI.matrix, so that is all this keeps.</summary>
+	/// <summary>Only rotations are ever put into GUI.matrix, so that is all this keeps: the angle in degrees.</summary>
 	public struct Matrix4x4
 	{
 		public float rotation;
-		public Vector2 pivot;
 	}
 
 	public static class Mathf
