@@ -55,7 +55,7 @@ public static class Program
 				return;
 			case "screen":
 				foreach (Draw draw in GUI.draws)
-					Console.WriteLine(Text(draw.texture) + " " + draw.rect + " rotated " + Text(draw.rotation) + (draw.material == null ? "" : " with " + Text(draw.material)));
+					Console.WriteLine(Text(draw.texture) + " " + draw.rect + " rotated " + Text(draw.rotation) + (draw.material == null ? "" : " with " + Text(draw.material) + " cutoff " + draw.material.GetFloat("_Cutoff").ToString("G6", CultureInfo.InvariantCulture)));
 				return;
 			case "send": case "hit": case "show":
 				if (target == null) { Console.WriteLine("no active object " + name); return; }

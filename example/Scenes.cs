@@ -49,6 +49,7 @@ public static class Scenes
 		control.panelPulsar = Panel("PanelPulsar", true);
 		control.panelIXVARO = Panel("PanelIXVARO", false);
 		camera.AddComponent<cargaPlayerPref>();
+		camera.AddComponent<UnityAdsCheck>();
 	}
 
 	static void ShadowsDetect()

@@ -76,6 +76,8 @@ namespace UnityEngine
 	public struct JointSpring
 	{
 		public float spring, damper;
+
+		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "spring {0:G6} damper {1:G6}", spring, damper); }
 	}
 
 	public class WheelCollider : Collider

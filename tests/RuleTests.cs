@@ -13,8 +13,10 @@ public class RuleTests
 	{
 		Game.Launch();
 		PlayerPrefs.SetInt("notFirstBoot", 0);
+		Game.Wait(9.6f);
+		// The real check's answers, after the stand-in's InternetFail to the ask at 9.5 s.
 		foreach (string message in messages.Split(' ')) Game.Send("Main Camera", message);
-		Game.Wait(loadsBy - 0.2f);
+		Game.Wait(loadsBy - 9.8f);
 		Assert.Equal("Splash", Application.loadedLevelName);
 		Game.Wait(0.2f);
 		Assert.Equal("selectCar", Application.loadedLevelName);
