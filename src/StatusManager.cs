@@ -147,7 +147,7 @@ public class StatusManager : MonoBehaviour
 		CamaraManager camaraManager = null;
 		camaraManager = ((CamaraManager)(((Component)this).GetComponent(typeof(CamaraManager))));
 		
-		carControl.readUserInput = true;
+		carControl.readUserInput = false;
 		carControl.motorInput = 0;
 		carControl.brakeInput = 1;
 		engineAudio.enabled = false;

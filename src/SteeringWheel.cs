@@ -71,7 +71,7 @@ public class SteeringWheel : MonoBehaviour {
           foreach (Touch t in Input.touches)
 			{
 				if (t.position.x > 0 && t.position.x < this.rotableGUIScript.size.x * 1.3f)			
-					if(t.position.y > 0 && t.position.y <  this.rotableGUIScript.size.x *1.3f )
+					if(t.position.y > 0 && t.position.y <  this.rotableGUIScript.size.y *1.3f )
 						if (t.position.x < pivotPoint.x)
 					{
 						angle = -Vector2.Angle(new Vector2(0,1), t.position - pivotPoint);

@@ -314,7 +314,7 @@ public class JobTests
 		Assert.Equal(0f, status.health);
 		Assert.False(status.isAlive);
 		CarControl car = Game.Get<CarControl>("Player");
-		Assert.True(car.brakeInput == 1 && car.motorInput == 0);
+		Assert.True(car.brakeInput == 1 && car.motorInput == 0 && !car.readUserInput);
 		Assert.False(Game.Get<AudioSource>("Engine").enabled || Game.Get<AutoRespawn>("LevelManager").enabled);
 		Game.Wait(0.08f);
 		Assert.True(Game.Shown("Panel HUD"));
