@@ -34,17 +34,13 @@ public class RevMobSampleAppJavaScript : MonoBehaviour
 		numberloco++;
 		if(numberloco<2){
 		RevMobFullscreen fs = revmob.CreateFullscreen();
-		fs.Show();
-	
-		fs=null;}
+		fs.Show();}
 
 	}
 	
 	public virtual void LinkRevMob() {
 		RevMobLink link = revmob.CreateAdLink();
 		link.Open();
-		
-		link=null;
 	}
 	
 	public virtual void AdDidReceive (object adUnitType) {

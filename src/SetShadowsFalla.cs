@@ -68,7 +68,6 @@ public class SetShadowsFalla : MonoBehaviour
 			accum += Time.timeScale/Time.deltaTime;
 			++frames;
 				fpsNoShadows = accum/frames;
-				fpsNoShadows.ToString();
 				guiNoShadows.text = "FPS no Shadows " + fpsNoShadows;
 			if( timeleft <= 0.0f )
 			{
@@ -195,6 +194,6 @@ public class SetShadowsFalla : MonoBehaviour
 	
 	public virtual void  Main()
 	{
-		luz = ((Light)(GameObject.Find("Directional light").GetComponent(typeof(Light))));
+		luz = (Light)GameObject.Find("Directional light").GetComponent(typeof(Light));
 	}
 }

@@ -27,8 +27,7 @@ public class SplashScreenControl : MonoBehaviour
 	
 	public virtual void  FixedUpdate()
 	{
-		bool active = true;
-		if ( fadeOut == active )
+		if ( fadeOut )
 			panelIXVARO.alpha = panelIXVARO.alpha - 0.7f*Time.deltaTime;
 	}
 	

@@ -56,13 +56,12 @@ public class StatusManager : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		bool active = true;
 		// Resetting before the boost check means the 1.5 boost multiplier never compounds across
 		// frames.
 		carControl.motorMax = motorMaxActual;
 		carControl.motorPerformancePeak = motorPerformancePeakActual;
 	
-		if (isBoosting == active)
+		if (isBoosting)
 		{
 			
 			
@@ -90,11 +89,9 @@ public class StatusManager : MonoBehaviour
 	
 	public virtual void  FixedUpdate()
 	{	
-		bool active = true;
-		
 		//recharge or waste Nitro
 		
-		if (!isBoosting  && nitro < 100 && isAlive == active && waitTime > 20)
+		if (!isBoosting  && nitro < 100 && isAlive && waitTime > 20)
 		{
 			nitro = nitro + nitroChargeTime * Time.deltaTime;
 			// Clamped to 100 because one step can overshoot.
@@ -103,7 +100,7 @@ public class StatusManager : MonoBehaviour
 		}
 		
 		
-		if (isBoosting == true && nitro >0 && isAlive == active)
+		if (isBoosting == true && nitro >0 && isAlive)
 		{
 			nitro = nitro - nitroWasteTime * Time.deltaTime;
 			
@@ -114,7 +111,7 @@ public class StatusManager : MonoBehaviour
 		}
 		
 		
-		if (!isBoosting & nitro < 100 && isAlive == active && waitTime < 30)
+		if (!isBoosting & nitro < 100 && isAlive && waitTime < 30)
 		{
 			// Capped near 30, which keeps it above the recharge threshold of 20.
 			waitTime = waitTime + 10 * Time.deltaTime;
@@ -134,18 +131,13 @@ public class StatusManager : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  Die()
 	{
-		AutoRespawn autoRespawn = null;
-		autoRespawn = ((AutoRespawn)(((Component)this).GetComponent(typeof(AutoRespawn))));
-		AudioSource engineAudio = null;
-		engineAudio = ((AudioSource)(GameObject.Find("Engine").GetComponent(typeof(AudioSource))));
-		LevelManager levelManager = null;
-		levelManager = ((LevelManager)(((Component)this).GetComponent(typeof(LevelManager))));
+		AutoRespawn autoRespawn = (AutoRespawn)GetComponent(typeof(AutoRespawn));
+		AudioSource engineAudio = (AudioSource)GameObject.Find("Engine").GetComponent(typeof(AudioSource));
+		LevelManager levelManager = (LevelManager)GetComponent(typeof(LevelManager));
 		
-		PanelsManagerInGame panelsManagerInGame = null;
-		panelsManagerInGame = ((PanelsManagerInGame)(((Component)this).GetComponent(typeof(PanelsManagerInGame))));
+		PanelsManagerInGame panelsManagerInGame = (PanelsManagerInGame)GetComponent(typeof(PanelsManagerInGame));
 		
-		CamaraManager camaraManager = null;
-		camaraManager = ((CamaraManager)(((Component)this).GetComponent(typeof(CamaraManager))));
+		CamaraManager camaraManager = (CamaraManager)GetComponent(typeof(CamaraManager));
 		
 		carControl.readUserInput = false;
 		carControl.motorInput = 0;

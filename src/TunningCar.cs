@@ -325,24 +325,20 @@ public class TunningCar : MonoBehaviour
 				
 				// suspensionSpring is a struct, so it is copied, changed and assigned back;
 				// editing it in place would not alter the collider.
-				var _wheelColliderFL = wheelColliderFL.suspensionSpring.damper * 2.1f;
 				var springFL = wheelColliderFL.suspensionSpring;
-				springFL.damper = _wheelColliderFL;
+				springFL.damper = springFL.damper * 2.1f;
 				wheelColliderFL.suspensionSpring = springFL;
 				
-			var _wheelColliderFR = wheelColliderFR.suspensionSpring.damper * 2.1f;
 				var springFR = wheelColliderFR.suspensionSpring;
-				springFR.damper = _wheelColliderFR;
+				springFR.damper = springFR.damper * 2.1f;
 				wheelColliderFR.suspensionSpring = springFR;
 				
-			var _wheelColliderRR = wheelColliderRR.suspensionSpring.damper * 2.1f;
 				var springRR = wheelColliderRR.suspensionSpring;
-				springRR.damper = _wheelColliderRR;
+				springRR.damper = springRR.damper * 2.1f;
 				wheelColliderRR.suspensionSpring = springRR;
 				
-			var _wheelColliderRL = wheelColliderRL.suspensionSpring.damper * 2.1f;
 				var springRL = wheelColliderRL.suspensionSpring;
-				springRL.damper = _wheelColliderRL;
+				springRL.damper = springRL.damper * 2.1f;
 				wheelColliderRL.suspensionSpring = springRL;
 			}
 			

@@ -7,8 +7,8 @@ public class bannerUp : MonoBehaviour
 
     public PanelsManager panelsManager;
     public UIAnchor uIAnchor;
-    public bool fadeIn = new bool();
-    public bool fadeOut = new bool();
+    public bool fadeIn;
+    public bool fadeOut;
     public float relativeOffset = 0f;
 
     /// <summary>
@@ -17,8 +17,6 @@ public class bannerUp : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        
-        bool bul = true;
         if (panelsManager.panelSeasson1.enabled == false && relativeOffset < -0.44f)
         {
             // Slides at 0.1 units per second, so going from -0.56 to -0.44 takes about 1.2
@@ -26,7 +24,7 @@ public class bannerUp : MonoBehaviour
             relativeOffset += 0.1f*Time.deltaTime;
             uIAnchor.relativeOffset = new Vector2(0, relativeOffset);
         }
-		if (panelsManager.panelSeasson1.enabled == bul && relativeOffset > -0.56f)
+		if (panelsManager.panelSeasson1.enabled && relativeOffset > -0.56f)
         {
             // Slides back faster, at 0.15 units per second, taking about 0.8 seconds for the same
             // distance.

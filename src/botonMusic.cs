@@ -20,7 +20,7 @@ public class botonMusic : MonoBehaviour
     /// </summary>
     public virtual void Refresh()
     {
-        music = PlayerPrefs.GetString("music").ToString();
+        music = PlayerPrefs.GetString("music");
         if (music == "on")
         {
             buttonMusicOn.enabled = true;

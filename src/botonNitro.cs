@@ -14,14 +14,13 @@ public class botonNitro : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool bul = true;
-        if (estadoNitro == bul && statusManager.nitro > 1 && statusManager.isNitroInstalled == bul)
+        if (estadoNitro && statusManager.nitro > 1 && statusManager.isNitroInstalled)
             statusManager.isBoosting = true;
         else
             statusManager.isBoosting = false;
         // Runs on every frame while the button is on and no nitro is installed, starting another
         // coroutine each time.
-        if (estadoNitro == bul && statusManager.isNitroInstalled == false)
+        if (estadoNitro && statusManager.isNitroInstalled == false)
             StartCoroutine(panelsManagerInGame.OpenPanelNoNitro());
         // Stops boosting once nitro is 1 or less, whatever the toggle state.
         if (statusManager.nitro <= 1)

@@ -5,7 +5,7 @@ using UnityEngine;
 public class botonPalancaCambio : MonoBehaviour
 {
 
-    public bool isReverse = new bool();
+    public bool isReverse;
     public UISprite uiSpriteForward;
     public UISprite uiSpriteReverse;
     public AudioSource sound;

@@ -16,8 +16,7 @@ public class botonTouch : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool fo = true;
-        if (timeRunning == fo)
+        if (timeRunning)
         {
             // The timer drops at 3 per second from 1, so the window lasts about a third of a
             // second. After that the timer resets to 1 and the window closes.
@@ -36,7 +35,7 @@ public class botonTouch : MonoBehaviour
             if (touch.phase == TouchPhase.Began)
             {
                 Ray ray = Camera.main.ScreenPointToRay(touch.position);
-                RaycastHit hit = new RaycastHit();
+                RaycastHit hit;
                 // Only hits within 100 units of the camera count.
                 if (Physics.Raycast(ray, out hit, 100))
                 {
