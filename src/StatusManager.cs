@@ -50,7 +50,7 @@ public class StatusManager : MonoBehaviour
 		motorMaxActual = motorMaxInicial;
 		motorPerformancePeakActual = motorPerformancePeakInicial;
 		
-		health = 100f;
+		health = maxHealth;
 		
 	}
 	
@@ -91,12 +91,12 @@ public class StatusManager : MonoBehaviour
 	{	
 		//recharge or waste Nitro
 		
-		if (!isBoosting  && nitro < 100 && isAlive && waitTime > 20)
+		if (!isBoosting  && nitro < maxNitro && isAlive && waitTime > 20)
 		{
 			nitro = nitro + nitroChargeTime * Time.deltaTime;
-			// Clamped to 100 because one step can overshoot.
-			if(nitro > 100)
-			nitro = 100;
+			// Clamped to maxNitro because one step can overshoot.
+			if(nitro > maxNitro)
+			nitro = maxNitro;
 		}
 		
 		
@@ -111,7 +111,7 @@ public class StatusManager : MonoBehaviour
 		}
 		
 		
-		if (!isBoosting & nitro < 100 && isAlive && waitTime < 30)
+		if (!isBoosting & nitro < maxNitro && isAlive && waitTime < 30)
 		{
 			// Capped near 30, which keeps it above the recharge threshold of 20.
 			waitTime = waitTime + 10 * Time.deltaTime;
