@@ -46,7 +46,7 @@ public class RotableGui : MonoBehaviour
 		if(selectedCarPlayer=="911GT3")  {texture=volanteGT3; volante500Abarth=null;volanteBMW135i=null;volanteFiesta=null;volanteMiniCooper=null;}
 		UpdateSettings();
 		// Zero scale hides any renderer on this object; the wheel is drawn only through OnGUI.
-		this.transform.localScale = new Vector4(0,0,0,0);
+		this.transform.localScale = new Vector3(0,0,0);
 	}
 	
 	/// <summary>

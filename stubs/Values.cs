@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's value types and maths (Vector2/3/4, Color, Rect, Matrix4x4,
+// Stand-in for the Unity engine's value types and maths (Vector2/3, Color, Rect, Matrix4x4,
 // Mathf, Random): only the members the scripts, the host and the tests call.
 using System;
 using System.Globalization;
@@ -42,15 +42,6 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z); }
-	}
-
-	public struct Vector4
-	{
-		public float x, y, z, w;
-
-		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-
-		public static implicit operator Vector3(Vector4 v) { return new Vector3(v.x, v.y, v.z); }
 	}
 
 	public struct Color
