@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class SplashScreen : MonoBehaviour 
 {
-	public SplashScreen()
-	{
-
-	}
 	/// <summary>
 	/// Jumps straight on to the next scene on the first frame.
 	/// </summary>

@@ -7,10 +7,6 @@ public class SplashScreenControl : MonoBehaviour
 	public UIPanel panelIXVARO;
 	public UIPanel panelPulsar;
 	public bool fadeOut;
-	public SplashScreenControl()
-	{
-	
-	}
 	
 	/// <summary>
 	/// Timeline: hide the first panel at 4 seconds, show the logo at 5 and begin fading at 8.

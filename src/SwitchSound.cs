@@ -9,10 +9,6 @@ public class SwitchSound : MonoBehaviour
 	/// </summary>
 	public AudioClip[] myAudioClip;
 	public LevelManager levelManager;
-	public SwitchSound()
-	{
-	
-	}
 	public virtual void  Start()
 	{
 		if (levelManager.circuitName == "JRTen")

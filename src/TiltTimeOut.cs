@@ -6,10 +6,6 @@ public class TiltTimeOut : MonoBehaviour
 {
 	public UILabel labelTimeOut;
 	public LevelManager levelManager;
-	public TiltTimeOut()
-	{
-	
-	}
 	public virtual void  Start()
 	{
 		StartCoroutine_Auto(Tilt());

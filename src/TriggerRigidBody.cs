@@ -1,15 +1,12 @@
 using UnityEngine;
 
 
+/// <summary>
+/// Has no behaviour of its own.
+/// </summary>
 [System.Serializable]
 public class TriggerRigidBody : MonoBehaviour 
 {
-	/// <summary>
-	/// Has no behaviour of its own.
-	/// </summary>
-	public TriggerRigidBody()
-	{
-	}
 	public virtual void  Main()
 	{
 	}

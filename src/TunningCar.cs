@@ -41,10 +41,6 @@ public class TunningCar : MonoBehaviour
 	public WheelCollider wheelColliderRR;
 	public WheelCollider wheelColliderRL;
 	
-	public TunningCar()
-	{
-	
-	}
 	public virtual void  Start()
 	{
 		

@@ -12,10 +12,6 @@ public class cargaPlayerPref : MonoBehaviour
 
 	public bool unityAdsReady;
 
-	public cargaPlayerPref()
-	{
-	}
-
 	public virtual IEnumerator Start()
 	{
 		// The key's presence marks a later launch; its stored value (0) is never read.

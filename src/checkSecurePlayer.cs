@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class checkSecurePlayer : MonoBehaviour
 {
-	public checkSecurePlayer()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class checkSecureRival : MonoBehaviour
 {
-	public checkSecureRival()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
