@@ -113,19 +113,19 @@ public class RotableGui : MonoBehaviour
 	/// trabado records which side it stuck on.
 	/// </summary>
 	public virtual void OnGUI() {
-	float maxAngle=angle;
+	float previousAngle=angle;
 	angle=-steeringWheelScript.angle;
 	trabado=null;
-	if((maxAngle-angle)<=180){
+	if((previousAngle-angle)<=180){
 	}else{
 		trabado="derecha";
-		angle=maxAngle;
+		angle=previousAngle;
 	}
 	
-	if((angle-maxAngle)<=180){
+	if((angle-previousAngle)<=180){
 	}else{
 		trabado="izquierda";
-		angle=maxAngle;
+		angle=previousAngle;
 	}
 	
 	

@@ -45,16 +45,16 @@ public class StatusBarsGui : MonoBehaviour
 	public virtual void Update() {
 		// Health 100 gives cutoff 0, health 25 gives 0.75; at full health or above the cutoff is
 		// held just above zero instead.
-		float healthFloat = 1-(statusManager.health/statusManager.maxHealth);
-		if(healthFloat>0){
-		matHealth.SetFloat("_Cutoff",healthFloat);
+		float healthCutoff = 1-(statusManager.health/statusManager.maxHealth);
+		if(healthCutoff>0){
+		matHealth.SetFloat("_Cutoff",healthCutoff);
 		}else{
 		matHealth.SetFloat("_Cutoff",0.02f);
 		}
 		
-		float nitroFloat = 1-(statusManager.nitro/statusManager.maxNitro);
-		if(nitroFloat>0){
-		matNitro.SetFloat("_Cutoff",nitroFloat);
+		float nitroCutoff = 1-(statusManager.nitro/statusManager.maxNitro);
+		if(nitroCutoff>0){
+		matNitro.SetFloat("_Cutoff",nitroCutoff);
 		}else{
 		matNitro.SetFloat("_Cutoff",0.0001f);
 		}
